@@ -43,7 +43,7 @@ public class PlayerHealth : MonoBehaviour
     //Player in death sound effect
     public void DeadSound_()
     {
-        if (MainMenuManager.soundSt == MainMenuManager.SoundState.ON)
+        if (MainMenuManager.soundSt == MainMenuManager.SoundSt.On)
         {
             DeadSound.Play();
         }
@@ -52,7 +52,7 @@ public class PlayerHealth : MonoBehaviour
     //For Vibration when player dies
     public void Vib_eff()
     {
-        if (MainMenuManager.vibrationSt == MainMenuManager.VibState.ON)
+        if (MainMenuManager.vibrationSt == MainMenuManager.VibrationSt.On)
         {
             Handheld.Vibrate();
         }

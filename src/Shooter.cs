@@ -52,7 +52,7 @@ public class Shooter : MonoBehaviour
             Instantiate(bullet, transform.position, transform.rotation);
             Instantiate(muzzleFlash, transform.position, transform.rotation);
 
-            if (MainMenuManager.soundSt == MainMenuManager.SoundState.ON)
+            if (MainMenuManager.soundSt == MainMenuManager.SoundSt.On)
             {
                 BulletSound.Play();
             }
@@ -86,7 +86,7 @@ public class Shooter : MonoBehaviour
                 }
             
 
-            if (MainMenuManager.soundSt == MainMenuManager.SoundState.ON)
+            if (MainMenuManager.soundSt == MainMenuManager.SoundSt.On)
             {
                 BulletSound.Play();
             }
@@ -132,7 +132,7 @@ public class Shooter : MonoBehaviour
                 break;
         }
 
-        if (MainMenuManager.soundSt == MainMenuManager.SoundState.ON)
+        if (MainMenuManager.soundSt == MainMenuManager.SoundSt.On)
         {
             BulletSound.Play();
         }

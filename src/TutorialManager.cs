@@ -77,7 +77,7 @@ public class TutorialManager : MonoBehaviour {
 				Tutorial.text="Move left";
 				rightarrow.enabled=false;
 				leftarrow.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -92,7 +92,7 @@ public class TutorialManager : MonoBehaviour {
 				Tutorial.text="Press Once to Jump";
 				leftarrow.enabled=false;
 				jump.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -107,7 +107,7 @@ public class TutorialManager : MonoBehaviour {
 				StartCoroutine (instructioncomplete());
 				tutorialstate=TutorialState.doublejump;
 				Tutorial.text="Press Twice to Jump x2";
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -122,7 +122,7 @@ public class TutorialManager : MonoBehaviour {
 				Tutorial.text="Press Once to go Crouch";
 				jump.enabled=false;
 				crouch.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -135,7 +135,7 @@ public class TutorialManager : MonoBehaviour {
 				StartCoroutine (instructioncomplete());
 				tutorialstate=TutorialState.standup;
 				Tutorial.text="Press Once to stand";
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -151,7 +151,7 @@ public class TutorialManager : MonoBehaviour {
 				crouch.enabled=false;
 				aiming.enabled=false;
 				goforward.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -169,7 +169,7 @@ public class TutorialManager : MonoBehaviour {
 				aiming.enabled=false;
 				shoot.enabled=true;
 				goforward.enabled=false;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -185,7 +185,7 @@ public class TutorialManager : MonoBehaviour {
 				aiming.enabled=true;
 				shoot.enabled=true;
 				crouch.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -201,7 +201,7 @@ public class TutorialManager : MonoBehaviour {
 				aiming.enabled=true;
 				shoot.enabled=true;
 				crouch.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -218,7 +218,7 @@ public class TutorialManager : MonoBehaviour {
 				shoot.enabled=false;
 				crouch.enabled=false;
 				grenade.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
@@ -235,7 +235,7 @@ public class TutorialManager : MonoBehaviour {
 				shoot.enabled=false;
 				crouch.enabled=false;
 				grenade.enabled=true;
-				if(MainMenuManager.soundSt==MainMenuManager.SoundState.ON)
+				if(MainMenuManager.soundSt==MainMenuManager.SoundSt.On)
 				{
 					FX.Play();
 				}
