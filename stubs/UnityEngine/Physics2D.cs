@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's 2D physics: bodies move by their velocity under gravity and come
-// to rest on top of solid colliders; trigger overlaps send OnTriggerEnter2D and OnTriggerExit2D;
+// to rest (friction stops them) on top of solid colliders; trigger overlaps send OnTriggerEnter2D and OnTriggerExit2D;
 // OverlapCircle queries colliders by layer. Colliders are axis-aligned boxes.
 using System;
 using System.Collections.Generic;
@@ -100,7 +100,7 @@ namespace UnityEngine
                     if (me.minX < g.maxX && g.minX < me.maxX && bottom >= g.maxY - 0.01f && me.minY < g.maxY)
                     {
                         body.transform.position += new Vector3(0f, g.maxY - me.minY);
-                        body.velocity.y = 0f;
+                        body.velocity = Vector2.zero;
                     }
                 }
             }
