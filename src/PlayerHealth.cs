@@ -250,10 +250,9 @@ public class PlayerHealth : MonoBehaviour
 
         if (other.gameObject.tag == "Enemy")
         {
-            // Contact with an enemy takes 10 from health but reports bulletLMG_Damage to the game
-            // manager, so the two can differ.
+            // Contact with an enemy takes 10 from health and from the health bar alike.
             health -= 10;
-            gamemanager.ReduceHealth(bulletLMG_Damage);
+            gamemanager.ReduceHealth(10);
             if (health <= 0)
             {
                 ExtralifeUI();

@@ -21,7 +21,7 @@ namespace Host
         public EnemyAI GeneralAI;
         public EnemyHealth General;
         public EnemyBulletShooter GeneralGun;
-        public GameObject GameOver, LevelUp, ExtraLife, PauseMenu;
+        public GameObject GameOver, LevelUp, ExtraLife, PauseMenu, Blood, Flash;
         public Text GrenadeCount;
 
         /// <summary>A new object named name holding a T, at x, y under parent (or in the scene's root).</summary>
@@ -74,17 +74,63 @@ namespace Host
             return pose;
         }
 
+        /// <summary>
+        /// An enemy standing on the ground at x, with its checks, its health, and its shooting
+        /// point whose shooting area reaches 16 ahead of it.
+        /// </summary>
+        public static EnemyAI Enemy(string name, float x, bool facingLeft, EnemyAI.EnemyType type, EnemyAI.Enemy_Mode mode, GameObject blood, GameObject flash)
+        {
+            var ai = Make<EnemyAI>(name, null, x, 1f);
+            var enemy = ai.gameObject;
+            enemy.tag = "Enemy";
+            enemy.transform.localScale = new Vector3(facingLeft ? -1f : 1f, 1f, 1f);
+            enemy.AddComponent<Rigidbody2D>();
+            var body = Box(enemy, 1f, 2f);
+            enemy.AddComponent<Animator>();
+            enemy.AddComponent<AudioSource>();
+            ai.enemy_Type = type;
+            ai.enemy_Mode = mode;
+            ai.moveSpeed = 2f;
+            ai.jumpHeight = 6f;
+            ai.groundLayer = 1 << GroundLayer;
+            ai.groundCheckRadius = 0.1f;
+            ai.groundCheck = Make<Transform>("GroundCheck", enemy, 0f, -1f);
+            ai.groundEndCheck = Make<Transform>("GroundEndCheck", enemy, 0.8f, -1f);
+            ai.groundSideCheck = Make<Transform>("GroundSideCheck", enemy, 0.8f, 0f);
+            ai.Head = Make<Transform>("Head", enemy, 0f, 0.8f);
+            ai.LeftHand = Make<Transform>("LeftHand", enemy, 0.3f, 0.4f);
+            ai.RightHand = Make<Transform>("RightHand", enemy, 0.4f, 0.4f);
+
+            var gun = Make<EnemyBulletShooter>("ShootingPoint", enemy, 0.9f, 0.5f);
+            if (facingLeft) gun.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+            gun.gameObject.AddComponent<AudioSource>();
+            ai.shooting_Area = Box(gun.gameObject, 16f, 4f, true, 8f);
+            gun.bullet = BulletPrefab("EnemyBullet", "EnemyBulletLMG", 0.3f, 20, blood);
+            gun.muzzleFlash = flash;
+            gun.enemyAI = ai;
+            gun.firingfrequency = 0.5f;
+            gun.shootingInterval = 1f;
+            ai.shootingPoint = gun.gameObject;
+
+            var health = enemy.AddComponent<EnemyHealth>();
+            health.health = 200;
+            health.deathDelay = 1f;
+            health.pointstogive = 500;
+            health.enemyController = ai;
+            health.body = body;
+            return ai;
+        }
+
         public static Stage Build()
         {
             var s = new Stage();
             SelectStageManager.stages = SelectStageManager.Stages.Stage_1;
-            var groundMask = (LayerMask)(1 << GroundLayer);
             s.Ground = Make<Transform>("Ground", null, 50f, -0.5f).gameObject;
             s.Ground.layer = GroundLayer;
             Box(s.Ground, 200f, 1f);
 
-            var blood = EffectPrefab("Blood");
-            var flash = Engine.Prefab(Make<TimedObjectDestructor>("MuzzleFlash").gameObject);
+            s.Blood = EffectPrefab("Blood");
+            s.Flash = Engine.Prefab(Make<TimedObjectDestructor>("MuzzleFlash").gameObject);
 
             // The stage's managers, panels and labels.
             s.Game = Make<GameManager>("GameManager");
@@ -117,8 +163,8 @@ namespace Host
             player.AddComponent<AudioSource>();
             s.Player.moveSpeed = 5f;
             s.Player.jumpHeight = 8f;
-            s.Player.groundLayer = groundMask;
-            s.Player.groundCheckRadius = 0.2f;
+            s.Player.groundLayer = 1 << GroundLayer;
+            s.Player.groundCheckRadius = 0.1f;
             s.Player.groundCheck = Make<Transform>("GroundCheck", player, 0f, -1f);
             s.Player.sideCheck = Make<Transform>("SideCheck", player, 0.7f, 0f);
             s.Player.Head = Make<Transform>("Head", player, 0f, 0.8f);
@@ -140,9 +186,9 @@ namespace Host
             s.Gun = Make<Shooter>("ShootingPoint", player, 1f, 0.5f);
             s.Gun.gameObject.AddComponent<AudioSource>();
             s.Gun.bulletType = 1;
-            s.Gun.bullet = BulletPrefab("Bullet", "BulletLMG", 0.5f, 20, blood);
-            s.Gun.bulletUltra = BulletPrefab("BulletUltra", "BulletHMG", 0.5f, 40, blood);
-            s.Gun.muzzleFlash = flash;
+            s.Gun.bullet = BulletPrefab("Bullet", "BulletLMG", 0.5f, 20, s.Blood);
+            s.Gun.bulletUltra = BulletPrefab("BulletUltra", "BulletHMG", 0.5f, 40, s.Blood);
+            s.Gun.muzzleFlash = s.Flash;
             s.Player.shootingPoint = s.Gun.gameObject;
 
             s.Player.grenadeShooter = Make<Transform>("GrenadeLauncher", player, 0.8f, 0.8f);
@@ -170,46 +216,11 @@ namespace Host
             s.PlayerHealth._unityadsmanager = s.Ads;
             s.PlayerHealth.watch_ads = watch;
 
-            // The boss, at x = 20 facing left toward the player, its shooting area 16 wide ahead.
-            s.GeneralAI = Make<EnemyAI>("General", null, 20f, 1f);
-            var general = s.GeneralAI.gameObject;
-            general.tag = "Enemy";
-            general.transform.localScale = new Vector3(-1f, 1f, 1f);
-            general.AddComponent<Rigidbody2D>();
-            var body = Box(general, 1f, 2f);
-            general.AddComponent<Animator>();
-            general.AddComponent<AudioSource>();
-            s.GeneralAI.enemy_Type = EnemyAI.EnemyType.General;
-            s.GeneralAI.enemy_Mode = EnemyAI.Enemy_Mode.idle;
-            s.GeneralAI.moveSpeed = 2f;
-            s.GeneralAI.jumpHeight = 6f;
-            s.GeneralAI.groundLayer = groundMask;
-            s.GeneralAI.groundCheckRadius = 0.2f;
-            s.GeneralAI.groundCheck = Make<Transform>("GroundCheck", general, 0f, -1f);
-            s.GeneralAI.groundEndCheck = Make<Transform>("GroundEndCheck", general, 0.8f, -1f);
-            s.GeneralAI.groundSideCheck = Make<Transform>("GroundSideCheck", general, 0.8f, 0f);
-            s.GeneralAI.Head = Make<Transform>("Head", general, 0f, 0.8f);
-            s.GeneralAI.LeftHand = Make<Transform>("LeftHand", general, 0.3f, 0.4f);
-            s.GeneralAI.RightHand = Make<Transform>("RightHand", general, 0.4f, 0.4f);
-
-            s.GeneralGun = Make<EnemyBulletShooter>("ShootingPoint", general, 0.9f, 0.5f);
-            s.GeneralGun.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
-            s.GeneralGun.gameObject.AddComponent<AudioSource>();
-            s.GeneralAI.shooting_Area = Box(s.GeneralGun.gameObject, 16f, 4f, true, 8f);
-            s.GeneralGun.bullet = BulletPrefab("EnemyBullet", "EnemyBulletLMG", 0.3f, 20, blood);
-            s.GeneralGun.muzzleFlash = flash;
-            s.GeneralGun.enemyAI = s.GeneralAI;
-            s.GeneralGun.firingfrequency = 0.5f;
-            s.GeneralGun.shootingInterval = 1f;
-            s.GeneralAI.shootingPoint = s.GeneralGun.gameObject;
-
-            s.General = general.AddComponent<EnemyHealth>();
-            s.General.health = 200;
-            s.General.deathDelay = 1f;
-            s.General.pointstogive = 500;
-            s.General.enemyController = s.GeneralAI;
+            // The boss, at x = 20 facing left toward the player.
+            s.GeneralAI = Enemy("General", 20f, true, EnemyAI.EnemyType.General, EnemyAI.Enemy_Mode.idle, s.Blood, s.Flash);
+            s.GeneralGun = s.GeneralAI.shootingPoint.GetComponent<EnemyBulletShooter>();
+            s.General = s.GeneralAI.GetComponent<EnemyHealth>();
             s.General.LevelUp = s.LevelUp;
-            s.General.body = body;
             return s;
         }
     }

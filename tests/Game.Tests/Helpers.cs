@@ -1,5 +1,8 @@
-using UnityEngine;
-using Xunit;
+global using System.Linq;
+global using Host;
+global using UnityEngine;
+global using Xunit;
+global using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -17,9 +20,25 @@ public abstract class SceneTest
 
     /// <summary>A new scene object holding a T, under parent if one is given.</summary>
     protected static T Add<T>(string name = null, GameObject parent = null) where T : Component
+        => Stage.Make<T>(name ?? typeof(T).Name, parent);
+
+    /// <summary>How many objects of that name the scene holds.</summary>
+    protected static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
+
+    /// <summary>A trigger box with that tag at x, y, as a bullet or blast would be.</summary>
+    protected static GameObject Hit(string tag, float x, float y, float size = 1f)
     {
-        var g = new GameObject(name ?? typeof(T).Name);
-        if (parent != null) g.transform.parent = parent.transform;
-        return typeof(T) == typeof(Transform) ? (T)(Component)g.transform : g.AddComponent<T>();
+        var g = Stage.Make<Transform>(tag, null, x, y).gameObject;
+        g.tag = tag;
+        Stage.Box(g, size, size, true);
+        return g;
     }
+}
+
+/// <summary>Tests that play stage 1 as examples/Host builds it.</summary>
+public abstract class StageTest : SceneTest
+{
+    protected readonly Stage S;
+    protected StageTest() => S = Stage.Build();
+    protected Vector3 PlayerAt => S.Player.transform.position;
 }
