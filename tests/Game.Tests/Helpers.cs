@@ -2,6 +2,7 @@ global using System.Linq;
 global using Host;
 global using UnityEngine;
 global using Xunit;
+global using GooglePlayGames;
 global using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -16,6 +17,20 @@ public abstract class SceneTest
         Engine.Reset();
         MainMenuManager.soundSt = MainMenuManager.SoundSt.On;
         MainMenuManager.vibrationSt = MainMenuManager.VibrationSt.On;
+        XpManager.TotalXp = XpManager.currentlevel = XpManager.TargetXpforcurrentlevel = 0;
+        PlayGamesPlatform.Instance.Reset();
+        PlayGamesPlatform.AccountName = null;
+        Social.Active = null;
+        GameManager.Score = 0;
+    }
+
+    /// <summary>Signs the player in to Play Games under that name.</summary>
+    protected static PlayGamesPlatform SignIn(string name = "Ann")
+    {
+        PlayGamesPlatform.AccountName = name;
+        PlayGamesPlatform.Activate();
+        Social.localUser.Authenticate(null);
+        return PlayGamesPlatform.Instance;
     }
 
     /// <summary>A new scene object holding a T, under parent if one is given.</summary>
