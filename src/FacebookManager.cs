@@ -45,7 +45,7 @@ public class FacebookManager : MonoBehaviour
     }
     public void SetInit()
     {
-        if (FB.IsLoggedIn)
+        if (!FB.IsLoggedIn)
         {
             FBinfo.SetActive(false);
             FBloginBtn.SetActive(true);
@@ -80,6 +80,7 @@ public class FacebookManager : MonoBehaviour
                 FBinfo.SetActive(true);
                 FBloginBtn.SetActive(false);
                 Debug.Log("Fb is logged in");
+                GPGManager.UpdateAchivmentFbsignin();
                 //Get Name with User Profile
                 FB.API(UserNameQuery, HttpMethod.GET, DesplayUserName);
 

@@ -16,6 +16,7 @@ public class GPGManager : MonoBehaviour {
         Score_L3 = PlayerPrefs.GetInt("ScoreL3");
         Score_L4 = PlayerPrefs.GetInt("ScoreL4");
         Score_L5 = PlayerPrefs.GetInt("ScoreL5");
+        UpdateLeaderboard();
         // Reported on every scene start; sending 100 again to an achievement that is already
         // unlocked leaves it unlocked.
         UpdateGameStart();

@@ -153,6 +153,7 @@ public class MainMenuManager : MonoBehaviour {
 	public void FBlike()
 	{
 		Application.OpenURL ("https://www.facebook.com/example.studio.page");
+		GPGManager.UpdateAchivmentfblike ();
 	}
 
 	public void LoadSurvival()

@@ -35,6 +35,7 @@ public class UpdateXp : MonoBehaviour
 			PlayerPrefs.SetString ("currentLevel", "1");
 		}
 		Datastorage.LoadPlayerScore (Social.localUser.userName);
+		SetDatatoLocal ();
 	}
 	public void SetDatatoLocal()
 	{

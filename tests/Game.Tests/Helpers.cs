@@ -37,6 +37,24 @@ public abstract class SceneTest
     protected static T Add<T>(string name = null, GameObject parent = null) where T : Component
         => Stage.Make<T>(name ?? typeof(T).Name, parent);
 
+    /// <summary>The main menu as its scene holds it.</summary>
+    protected static MainMenuManager Menu()
+    {
+        var m = Add<MainMenuManager>();
+        m.Sound = Add<UnityEngine.UI.Image>("Sound");
+        m.Vibration = Add<UnityEngine.UI.Image>("Vibration");
+        m.Soundbtn = new[] { new Sprite(), new Sprite() };
+        m.Vibrationbtn = new[] { new Sprite(), new Sprite() };
+        m.MainMenuSound = Add<AudioSource>("MenuMusic");
+        m.AdsManager = m.CurrentAdsManager = new GameObject("Ads");
+        m.MainMenuContainer = new GameObject("MainMenu");
+        m.SettingsContainer = new GameObject("Settings");
+        m.FBSignedIn = new GameObject("SignedIn");
+        m.FBSignedOut = new GameObject("SignedOut");
+        m.UserName = Add<UnityEngine.UI.Text>("UserName").gameObject;
+        return m;
+    }
+
     /// <summary>How many objects of that name the scene holds.</summary>
     protected static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
 
