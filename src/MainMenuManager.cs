@@ -34,6 +34,7 @@ public class MainMenuManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
+		isFirstTimePlay = PlayerPrefs.GetString ("firsttime") == "true";
 		// Only the exact strings "true" and "false" are recognised; anything else leaves the state
 		// and sprite unchanged.
 		if (PlayerPrefs.GetString ("Sound") == "true") {
