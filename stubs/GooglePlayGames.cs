@@ -104,13 +104,7 @@ namespace GooglePlayGames.BasicApi
 
     public class PlayGamesUserProfile
     {
-        public readonly string userName, id, avatarURL;
-        protected PlayGamesUserProfile(string displayName, string playerId, string avatarUrl)
-        {
-            userName = displayName;
-            id = playerId;
-            avatarURL = avatarUrl;
-        }
+        protected PlayGamesUserProfile(string displayName, string playerId, string avatarUrl) { }
     }
 }
 

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Force }
 
     public struct LayerMask
     {
@@ -24,7 +24,7 @@ namespace UnityEngine
 
         /// <summary>Force acts for one step: it adds force times the step over the mass.</summary>
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
-            => velocity += force * ((mode == ForceMode2D.Force ? Time.deltaTime : 1f) / mass);
+            => velocity += force * (Time.deltaTime / mass);
     }
 
     public class Collider2D : Behaviour
