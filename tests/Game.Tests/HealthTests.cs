@@ -46,14 +46,19 @@ public class HealthTests : StageTest
         Assert.Equal(600, Health);
     }
 
-    [Fact]
-    public void TheFirstFatalHitOffersAnExtraLifeThatAWatchedAdRestores()
+    void FirstFatalHit()
     {
         S.PlayerHealth.health = 10;
         S.PlayerHealth.temptime = 5f;
         Engine.Step();
         Hit("EnemyBulletHMG", 0f, 1f);
         Engine.Step();
+    }
+
+    [Fact]
+    public void TheFirstFatalHitOffersAnExtraLifeThatAWatchedAdRestores()
+    {
+        FirstFatalHit();
         Assert.True(S.ExtraLife.activeSelf);
         Assert.True(S.PlayerHealth.watch_ads.interactable);
         Assert.Equal(0f, Time.timeScale);
@@ -69,11 +74,7 @@ public class HealthTests : StageTest
     [Fact]
     public void AfterDecliningTheNextFatalHitPlaysTheDeathThenGameOver()
     {
-        S.PlayerHealth.health = 10;
-        S.PlayerHealth.temptime = 5f;
-        Engine.Step();
-        Hit("EnemyBulletHMG", 0f, 1f);
-        Engine.Step();
+        FirstFatalHit();
         S.PlayerHealth.ExtralifeUIreturn();
         Assert.Equal(1f, Time.timeScale);
         int vibrations = Handheld.vibrations;

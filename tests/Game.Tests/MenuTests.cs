@@ -143,6 +143,27 @@ public class MenuTests : SceneTest
         Assert.Equal(1, Engine.LoadedScene);
     }
 
+    static XpManager Bar()
+    {
+        var bar = Add<XpManager>();
+        bar.CurrentLevel = Add<Text>("Level");
+        bar.Xp = Add<Text>("Xp");
+        bar.TargetXp = Add<Text>("Target");
+        bar.xp = Add<Slider>();
+        return bar;
+    }
+
+    [Fact]
+    public void FirstStartSavesTwentyXpAtLevelOneAndShowsTheBar()
+    {
+        var bar = Bar();
+        Engine.Step();
+        Assert.Equal(("20", "1"), (PlayerPrefs.GetString("totalXP"), PlayerPrefs.GetString("currentLevel")));
+        Assert.Equal((150, 150), (XpManager.TargetXpforcurrentlevel, XpManager.Interval));
+        Assert.Equal(("1", "20", "150"), (bar.CurrentLevel.text, bar.Xp.text, bar.TargetXp.text));
+        Assert.Equal(1 - 130f / 150f, bar.xp.value, 3);
+    }
+
     [Theory]
     [InlineData(3, 450, 150, 1)]
     [InlineData(5, 875, 175, 2)]
@@ -153,9 +174,7 @@ public class MenuTests : SceneTest
     {
         PlayerPrefs.SetString("currentLevel", level.ToString());
         PlayerPrefs.SetString("totalXP", "20");
-        var bar = Add<XpManager>();
-        bar.CurrentLevel = bar.Xp = bar.TargetXp = Add<Text>();
-        bar.xp = Add<Slider>();
+        Bar();
         Add<XP_Manager>();
         Engine.Step();
         Assert.Equal((target, interval, soldier), (XpManager.TargetXpforcurrentlevel, XpManager.Interval, XP_Manager.soldierKill));
@@ -167,9 +186,7 @@ public class MenuTests : SceneTest
     {
         PlayerPrefs.SetString("currentLevel", "1");
         PlayerPrefs.SetString("totalXP", "140");
-        var bar = Add<XpManager>();
-        bar.CurrentLevel = bar.Xp = bar.TargetXp = Add<Text>();
-        bar.xp = Add<Slider>();
+        Bar();
         Add<XP_Manager>();
         Engine.Step();
         XP_Manager.AddsoilderXp();
