@@ -141,8 +141,9 @@ public class EnemyTests : StageTest
         var soldier = Soldier(30f, false).GetComponent<EnemyHealth>();
         soldier.health = 60;
         Engine.Step();
-        var bullet = Hit("BulletLMG", 30f, 1f, 0.3f);
-        bullet.AddComponent<BulletPath>().bulletDamage = 20;
+        var bullet = Hit("BulletLMG", 30f, 1f, 0.3f).AddComponent<BulletPath>();
+        bullet.bulletDamage = 20;
+        bullet.blood = S.Blood;
         Engine.Run(1.1f);
         Assert.Equal((40, 0), (soldier.health, GameManager.Score));
         Assert.True(soldier != null);
