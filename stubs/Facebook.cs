@@ -39,9 +39,7 @@ namespace Facebook.Unity
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<IResult> callback)
         {
             IsLoggedIn = Profile != null;
-            var result = IsLoggedIn ? new Result() : new Result { Error = "login cancelled" };
-            result.ResultDictionary["permissions"] = string.Join(",", permissions);
-            callback?.Invoke(result);
+            callback?.Invoke(IsLoggedIn ? new Result() : new Result { Error = "login cancelled" });
         }
 
         public static void API(string query, HttpMethod method, FacebookDelegate<IResult> callback)

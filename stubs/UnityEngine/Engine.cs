@@ -79,7 +79,7 @@ namespace UnityEngine
             {
                 if (!b.IsLive || b.started) continue;
                 b.started = true;
-                Message(b, "Start");
+                Call(b, "Start");
             }
             if (Time.deltaTime > 0f)
             {
@@ -122,12 +122,12 @@ namespace UnityEngine
                 if (b.gameObject.activeInHierarchy && !b.awoken)
                 {
                     b.awoken = true;
-                    Message(b, "Awake");
+                    Call(b, "Awake");
                 }
                 if (b.IsLive && !b.live)
                 {
                     b.live = true;
-                    Message(b, "OnEnable");
+                    Call(b, "OnEnable");
                 }
                 else if (!b.IsLive) b.live = false;
             }
@@ -136,7 +136,7 @@ namespace UnityEngine
         static void Send(string message)
         {
             foreach (var b in Behaviours().ToList())
-                if (b.IsLive && b.started) Message(b, message);
+                if (b.IsLive && b.started) Call(b, message);
         }
 
         static MethodInfo Method(Type type, string name)
@@ -160,8 +160,6 @@ namespace UnityEngine
                 return null;
             }
         }
-
-        static void Message(Component target, string name) => Call(target, name);
 
         /// <summary>Sends a message with an argument to every script on an object, enabled or not.</summary>
         internal static void Broadcast(GameObject g, string name, object arg)
@@ -230,7 +228,7 @@ namespace UnityEngine
 
         internal static void Keep(Object target)
         {
-            var g = target as GameObject ?? (target as Component)?.gameObject;
+            var g = target as GameObject;
             if (g is null) return;
             while (g.transform.parent != null) g = g.transform.parent.gameObject;
             g.kept = true;
@@ -273,7 +271,7 @@ namespace UnityEngine
 
         internal static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var root = original as GameObject ?? ((Component)(Object)original).gameObject;
+            var root = (GameObject)(Object)original;
             var map = new Dictionary<Object, Object>();
             var copy = Clone(root, null, map);
             copy.name = root.name + "(Clone)";

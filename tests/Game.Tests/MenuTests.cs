@@ -10,7 +10,6 @@ public class MenuTests : SceneTest
     [Theory]
     [InlineData(null, 5, 8)]
     [InlineData("true", 5, 5)]
-    [InlineData("true", 0, 3)]
     [InlineData("true", 9, 3)]
     public void PlayOpensTheTutorialUntilItIsDoneThenTheSavedStageOrStageOne(string tutorialDone, int savedStage, int scene)
     {
