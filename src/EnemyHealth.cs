@@ -126,6 +126,9 @@ public class EnemyHealth : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
+		// A dying enemy is already scored; later hits during its death delay count for nothing.
+		if (enemyController.enemy_Mode == EnemyAI.Enemy_Mode.Die)
+			return;
 
 		// Bullets subtract health on contact, so death is noticed only when the killing bullet's
 		// collider reaches this trigger, with health already at or below 0.

@@ -26,7 +26,7 @@ public class FacebookManager : MonoBehaviour
             Instance = this;
             DontDestroyOnLoad(gameObject);
         }
-        else { Destroy(Instance); }
+        else { Destroy(gameObject); }
 
     }
 

@@ -107,11 +107,15 @@ public class PlayerHealth : MonoBehaviour
         
         _unityadsmanager.WatchManager.SetActive(false);
         
-        // Declining the offer counts as having watched, so the next fatal hit runs the death
-        // sequence.
+        // Declining the offer counts as having watched and runs the death sequence.
         _unityadsmanager.WatchedAds = true;
         
         Time.timeScale = 1;
+        DeadSound_();
+        Vib_eff();
+        playerController.enabled = false;
+        playerController.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+        StartCoroutine(Death(deathDelay));
     }
 
     public void Extralife()
@@ -145,6 +149,10 @@ public class PlayerHealth : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
+        // The controller is off only while the death plays; a hit then would start it again.
+        if (!playerController.enabled)
+            return;
+
         if (other.tag == "EnemyBulletLMG")
         {
             health -= bulletLMG_Damage;

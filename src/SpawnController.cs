@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps exactly one of sixteen SpawnActivator points switched on, picked each frame from
+/// Keeps at most one of sixteen SpawnActivator points switched on, picked each frame from
 /// activationSerial, and compares the number of live EnemyAI objects in the scene with spawnLimit.
 /// </summary>
 public class SpawnController : MonoBehaviour
@@ -41,8 +41,6 @@ public class SpawnController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        CurrentActivationControl();
-
         // Adding a point needs a new field, a new case here and a new section method. Each of the
         // other section methods also needs one more Deactivate call.
         switch (activationSerial)
@@ -99,6 +97,9 @@ public class SpawnController : MonoBehaviour
                 SetSpawnSection_1();
                 break;
         }
+
+        // Runs after the section method, so a point switched off at the limit stays off.
+        CurrentActivationControl();
     }
 
     /// <summary>

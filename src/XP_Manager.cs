@@ -20,8 +20,8 @@ public class XP_Manager : MonoBehaviour
         tempXp = 0;
 
         
-        // The bands are 0–4, 5–9, 10–24, 25–49 and 50–99. Level 100 or more, or below 0, matches
-        // none of them and keeps the previous values, which are zero on first load. For example,
+        // The bands are 0–4, 5–9, 10–24, 25–49 and 50 up. A level below 0 matches none of them
+        // and keeps the previous values, which are zero on first load. For example,
         // at level 12 a soldier gives 5 and a tank gives 50.
         if (XpManager.currentlevel >= 0 && XpManager.currentlevel < 5)
         {
@@ -56,7 +56,7 @@ public class XP_Manager : MonoBehaviour
             generalKill = 50 * 1;
             TankDestroy = 100 * 1;
         }
-        else if (XpManager.currentlevel >= 50 && XpManager.currentlevel < 100)
+        else if (XpManager.currentlevel >= 50)
         {
             
             soldierKill = 50 * 1;

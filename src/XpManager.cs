@@ -74,8 +74,8 @@ public class XpManager : MonoBehaviour
 			TargetXpforpreviouslevel = int.Parse ((100 * (currentlevel - 1) * levelconstant).ToString ());
 			Interval = TargetXpforcurrentlevel - TargetXpforpreviouslevel;
 		}  
-		//50--->99
-		else if (currentlevel >= 50 && currentlevel < 100) 
+		//50 and up
+		else if (currentlevel >= 50) 
 		{
 			levelconstant = 2.5f;
 			TargetXpforcurrentlevel = int.Parse ((100 * currentlevel*levelconstant).ToString ()); 

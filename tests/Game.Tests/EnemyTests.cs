@@ -149,6 +149,8 @@ public class EnemyTests : StageTest
         Assert.True(soldier != null);
         soldier.health = 0;
         Hit("GrenadeExplosion", soldier.transform.position.x, 1f);
+        Engine.Step();
+        Hit("BulletSmall", soldier.transform.position.x, 1f);
         Engine.Run(1.1f);
         Assert.True(soldier == null);
         Assert.Equal((500, 1, 0), (GameManager.Score, XP_Manager.tempXp, PlayerPrefs.GetInt("Stage2L")));

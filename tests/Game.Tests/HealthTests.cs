@@ -72,13 +72,12 @@ public class HealthTests : StageTest
     }
 
     [Fact]
-    public void AfterDecliningTheNextFatalHitPlaysTheDeathThenGameOver()
+    public void DecliningTheOfferPlaysTheDeathThenGameOver()
     {
         FirstFatalHit();
+        int vibrations = Handheld.vibrations;
         S.PlayerHealth.ExtralifeUIreturn();
         Assert.Equal(1f, Time.timeScale);
-        int vibrations = Handheld.vibrations;
-        Hit("EnemyBulletSmall", 0f, 1f);
         Engine.Step();
         Assert.False(S.ExtraLife.activeSelf);
         Assert.False(S.Player.enabled);

@@ -153,6 +153,9 @@ public class ServiceTests : SceneTest
         Engine.Step();
         facebook.FBlogin();
         Assert.Equal((true, false, ""), (facebook.FBloginBtn.activeSelf, facebook.FBinfo.activeSelf, facebook.UserName.text));
+        var second = Facebook();
+        Engine.Step();
+        Assert.True(FacebookManager.Instance == facebook && second == null);
     }
 
     [Fact]

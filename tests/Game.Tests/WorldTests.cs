@@ -83,6 +83,7 @@ public class WorldTests : SceneTest
         Assert.Equal(4, Object.FindObjectsOfType<EnemyAI>().Length);
         Engine.Run(3f);
         Assert.Equal(8, Object.FindObjectsOfType<EnemyAI>().Length);
+        Assert.False(zones[1].leftSpawnPoint.activeSelf || zones[1].rightSpawnPoint.activeSelf);
     }
 
     [Fact]
