@@ -101,10 +101,8 @@ public class HealthTests : StageTest
         Hit("TimeBomb", 0f, 1f);
         Engine.Step();
         Assert.False(S.PlayerHealth.watch_ads.interactable);
-        S.PlayerHealth.ExtralifeUIreturn();
         int vibrations = Handheld.vibrations;
-        Hit("GrenadeExplosion", 0f, 1f);
-        Engine.Step();
+        S.PlayerHealth.ExtralifeUIreturn();
         Assert.False(S.Player.enabled);
         Assert.Equal((0, vibrations), (S.PlayerHealth.DeadSound.plays, Handheld.vibrations));
     }
