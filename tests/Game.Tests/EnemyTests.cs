@@ -1,6 +1,6 @@
 namespace Game.Tests;
 
-/// <summary>G5, G8-G10: bullets, enemy patrol, enemy fire and enemy death in stage 1.</summary>
+/// <summary>Bullets, enemy patrol, enemy fire and enemy death in stage 1.</summary>
 public class EnemyTests : StageTest
 {
     EnemyAI Soldier(float x, bool facingLeft) => Stage.Enemy("Soldier", x, facingLeft, EnemyAI.EnemyType.soilder, EnemyAI.Enemy_Mode.moving, S.Blood, S.Flash);

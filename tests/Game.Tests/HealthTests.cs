@@ -2,7 +2,7 @@ using UnityEngine.Monetization;
 
 namespace Game.Tests;
 
-/// <summary>G11-G13: player damage, death and extra life, pause and stage end in stage 1.</summary>
+/// <summary>Player damage, death and extra life, pause and stage end in stage 1.</summary>
 public class HealthTests : StageTest
 {
     int Health => S.PlayerHealth.health;

@@ -4,7 +4,7 @@ using UnityStandardAssets.CrossPlatformInput;
 
 namespace Game.Tests;
 
-/// <summary>M1-M9 and P1: menus, settings, stage select, title, tutorial, XP and the plug-in's status check.</summary>
+/// <summary>Menus, settings, stage select, title, tutorial, XP and the plug-in's status check.</summary>
 public class MenuTests : SceneTest
 {
     [Theory]

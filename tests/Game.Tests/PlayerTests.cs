@@ -2,7 +2,7 @@ using UnityStandardAssets.CrossPlatformInput;
 
 namespace Game.Tests;
 
-/// <summary>G1-G4, G6, G7: the player's moves, aim, gun, grenades and time bombs in stage 1.</summary>
+/// <summary>The player's moves, aim, gun, grenades and time bombs in stage 1.</summary>
 public class PlayerTests : StageTest
 {
     static float Right(Transform t) => (t.rotation * new Vector3(1f, 0f, 0f)).x;

@@ -9,7 +9,7 @@ using UnityEngine.Video;
 
 namespace Game.Tests;
 
-/// <summary>S1-S8: the splash, cloud XP, Play Games, Facebook and ads, through their stand-ins.</summary>
+/// <summary>The splash, cloud XP, Play Games, Facebook and ads, through their stand-ins.</summary>
 public class ServiceTests : SceneTest
 {
     static UpdateXp Download()

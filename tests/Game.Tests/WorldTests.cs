@@ -5,7 +5,7 @@ using UnityStandardAssets.Utility;
 
 namespace Game.Tests;
 
-/// <summary>G14-G18: falling death, destructibles, survival spawns, effects and the platformer character.</summary>
+/// <summary>Falling death, destructibles, survival spawns, effects and the platformer character.</summary>
 public class WorldTests : SceneTest
 {
     [Fact]
