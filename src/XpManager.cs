@@ -44,42 +44,42 @@ public class XpManager : MonoBehaviour
 			levelconstant = 1.5f;
 			// Target is 100 × level × constant. At level 3 that is 100×3×1.5 = 450, previous 300,
 			// interval 150.
-			TargetXpforcurrentlevel = int.Parse ((100 * currentlevel * levelconstant).ToString ());
-			TargetXpforpreviouslevel = int.Parse ((100 * (currentlevel - 1) * levelconstant).ToString ());
+			TargetXpforcurrentlevel = (int)(100 * currentlevel * levelconstant);
+			TargetXpforpreviouslevel = (int)(100 * (currentlevel - 1) * levelconstant);
 			Interval = TargetXpforcurrentlevel - TargetXpforpreviouslevel;
 		} 
 		//5--->9
 		else if (currentlevel >= 5 && currentlevel < 10) 
 		{
 			levelconstant = 1.75f;
-			TargetXpforcurrentlevel = int.Parse ((100 * currentlevel * levelconstant).ToString ());
+			TargetXpforcurrentlevel = (int)(100 * currentlevel * levelconstant);
 			// The previous target uses this band's constant, so level 5 gives 875 and 700, not
 			// level 4's 600. The interval stays 100 × constant.
-			TargetXpforpreviouslevel = int.Parse ((100 * (currentlevel - 1) * levelconstant).ToString ());
+			TargetXpforpreviouslevel = (int)(100 * (currentlevel - 1) * levelconstant);
 			Interval = TargetXpforcurrentlevel - TargetXpforpreviouslevel;
 		} 
 		//10--->24
 		else if (currentlevel >= 10 && currentlevel < 25) 
 		{
 			levelconstant = 2f;
-			TargetXpforcurrentlevel = int.Parse ((100 * currentlevel * levelconstant).ToString ());
-			TargetXpforpreviouslevel = int.Parse ((100 * (currentlevel - 1) * levelconstant).ToString ());
+			TargetXpforcurrentlevel = (int)(100 * currentlevel * levelconstant);
+			TargetXpforpreviouslevel = (int)(100 * (currentlevel - 1) * levelconstant);
 			Interval = TargetXpforcurrentlevel - TargetXpforpreviouslevel;
 		} 
 		//25--->49
 		else if (currentlevel >= 25 && currentlevel < 50) 
 		{
 			levelconstant = 2.25f;
-			TargetXpforcurrentlevel = int.Parse ((100 * currentlevel * levelconstant).ToString ());
-			TargetXpforpreviouslevel = int.Parse ((100 * (currentlevel - 1) * levelconstant).ToString ());
+			TargetXpforcurrentlevel = (int)(100 * currentlevel * levelconstant);
+			TargetXpforpreviouslevel = (int)(100 * (currentlevel - 1) * levelconstant);
 			Interval = TargetXpforcurrentlevel - TargetXpforpreviouslevel;
 		}  
 		//50 and up
 		else if (currentlevel >= 50) 
 		{
 			levelconstant = 2.5f;
-			TargetXpforcurrentlevel = int.Parse ((100 * currentlevel*levelconstant).ToString ()); 
-			TargetXpforpreviouslevel = int.Parse ((100 * (currentlevel - 1) * levelconstant).ToString ()); 
+			TargetXpforcurrentlevel = (int)(100 * currentlevel*levelconstant); 
+			TargetXpforpreviouslevel = (int)(100 * (currentlevel - 1) * levelconstant); 
 			Interval = TargetXpforcurrentlevel - TargetXpforpreviouslevel;
 		}											
 	}
@@ -94,7 +94,7 @@ public class XpManager : MonoBehaviour
 		Xp.text = TotalXp.ToString ();
 		TargetXp.text = TargetXpforcurrentlevel.ToString ();
 		// Float copies make this real division. 375 XP at level 3 gives 1 − 75/150 = 0.5.
-		xp.value = float.Parse ((1 - (_TargetXpforcurrentlevel - _TotalXp) / _Interval).ToString ());
+		xp.value = 1 - (_TargetXpforcurrentlevel - _TotalXp) / _Interval;
 		print (xp.value.ToString());
 	}
 }
