@@ -56,8 +56,7 @@ public class unityadsmanager : MonoBehaviour
             yield return null;
         }
 
-        ShowAdPlacementContent ad = null;
-        ad = Monetization.GetPlacementContent(placementIdRew) as ShowAdPlacementContent;
+        ShowAdPlacementContent ad = Monetization.GetPlacementContent(placementIdRew) as ShowAdPlacementContent;
 
         if (ad != null)
         {
