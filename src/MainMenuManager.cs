@@ -135,9 +135,9 @@ public class MainMenuManager : MonoBehaviour {
 		if( Input.GetKey( KeyCode.Escape ) || Input.GetKey( KeyCode.Menu ) || Input.GetKey( KeyCode.Home) )
 		{
 			// Sends the app to the background instead of quitting; works only on Android.
-			AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject e = jc.GetStatic<AndroidJavaObject>("currentActivity");
-			e.Call<bool>("moveTaskToBack", true);
+			AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+			activity.Call<bool>("moveTaskToBack", true);
 		}
 		// Volume is reapplied each frame, so toggling sound takes effect at once.
 		if (soundSt == SoundSt.On) {
